@@ -41,6 +41,17 @@ public class AdsViewSeting : MonoBehaviour {
 		}
     }
 	
+	//アプリに戻った時、ボタンでアプリを離れたのでなければインタースティシャルを表示
+	void OnApplicationPause(bool pauseStatus){
+		if (pauseStatus) {
+			ApplicationPauseFLg = true;
+		} else if (ApplicationPauseFLg) {
+			ApplicationPauseFLg = false;
+			if (!ShowIntersView) { AdsManager.instance.ctrlShowInters(); }
+			ShowIntersView = false;
+		}
+	}
+
 	void OnLevelWasLoaded(){
 		Ads_Refresh ();
 	}
@@ -80,7 +91,7 @@ public class AdsViewSeting : MonoBehaviour {
 	}
 	
 	//ステージ毎に気ならずに　Ads表示を切り替える場合に使う
-	public void InitadsView(bool mBanner_1,bool mBanner_2,bool mIcon_1){
+	public void InitadsView(bool mBanner_1 = false,bool mBanner_2 = false,bool mIcon_1 = false){
 		Banner_1 = mBanner_1;
 		Banner_2 = mBanner_2;
 		Icon_1 = mIcon_1;

@@ -45,6 +45,11 @@ public class LibCsvParser : MonoBehaviour {
         return outputGrid;
     }
 
+    // mMark in the text becomes a line break.
+    public static string _TextReplacement(string text, char mMark) {
+        return text.Replace(mMark, '\n');
+    }
+
     public static string[] SplitCsvLine(string line) {
         // Group 1 holds the field text with its surrounding quotes removed; an empty field gives
         // an empty string.

@@ -2,7 +2,6 @@
 //  多言語対応クラス
 /*---------------------------------------------*/
 using UnityEngine;
-using MyLibrary_CSVLoad;
 
 //-----------------------------
 // 個人製作UIリスト
@@ -98,7 +97,7 @@ public class LocalizationSetting : MonoBehaviour {
 		//CSVで落ちた際にここで落ちる
 		if(stTextData == null){
 			// The table is parsed once on first use and then cached.
-			stTextData = MyLibrary_CSVLoad.MyCSVLoad.CSVLoad (textasset, false, false);
+			stTextData = LibCsvParser.CSVLoad (ref textasset);
 		}
 		switch( thisLanguage ){
 		case enumLanguage.Japanese:
@@ -124,7 +123,7 @@ public class LocalizationSetting : MonoBehaviour {
 				text = stTextData[i,(int)SelectLanguage];
 				// '@' in a cell is handled by _TextReplacement; the following comment marks it as
 				// a line break.
-				text = MyLibrary_CSVLoad.MyCSVLoad._TextReplacement( text , '@' ); 
+				text = LibCsvParser._TextReplacement( text , '@' ); 
 				//改行
 				break;
 			}
@@ -155,14 +154,14 @@ public class LocalizationSetting : MonoBehaviour {
 		string text = "no data";
 		//CSVで落ちた際にここで落ちる
 		if( stTextData == null ){
-			stTextData = MyLibrary_CSVLoad.MyCSVLoad.CSVLoad (textasset, false, false);
+			stTextData = LibCsvParser.CSVLoad (ref textasset);
 		}
 		// No break here: with duplicate tags the last matching row wins, while SetLocalizeText
 		// uses the first.
 		for( int i = 0; i < stTextData.GetLength( 0 ); i++ ){
 			if( mTag == stTextData[i,0] ){
 				text = stTextData[i,(int)SelectLanguage];
-				text = MyLibrary_CSVLoad.MyCSVLoad._TextReplacement( text , '@' ); 
+				text = LibCsvParser._TextReplacement( text , '@' ); 
 			}
 		}
 		return text;

@@ -20,9 +20,10 @@ public class ShopItem : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Start fills only the price. Item data needs an explicit Set_ItemData call.
+	/// Start fills the item data and the price.
 	/// </summary>
 	void Start () {
+		Set_ItemData();
 		Set_moneyData();
 	}
 }

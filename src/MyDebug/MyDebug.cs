@@ -54,6 +54,7 @@ namespace MyDebug {
 		//プログラム終了及び利用時間
 		[Conditional("DEVELOPMENT_BUILD"),Conditional("UNITY_EDITOR")]
 		public static void End(string mLogText = "Debug"){
+			UnityEngine.Debug.Log(mLogText + " : " + (System.DateTime.Now - MyLibDebug.D_time).TotalMilliseconds + "ms");
 		}
 	}
 
@@ -84,8 +85,8 @@ namespace MyDebug {
 		}
 
 		/// <summary>
-		/// Builds a dated block framed by separator lines and two trailing blank lines; the list is
-		/// not written anywhere.
+		/// Builds a dated block framed by separator lines and two trailing blank lines, and writes it
+		/// to the log file.
 		/// </summary>
 		[Conditional("DEVELOPMENT_BUILD"),Conditional("UNITY_EDITOR")]
 		//プログラムが動いたらここにみんな入ってくる(テキスト保存用の処理かログを統合する) //アプリ処理専用
@@ -104,6 +105,7 @@ namespace MyDebug {
 			dataList.Add (new string ('=', dataList [0].Length));
 			dataList.Add (string.Empty);
 			dataList.Add (string.Empty);//２行あけないと、Logもズレる必要がある
+			DataExport_Text(path, dataList.ToArray());
 		}
 
 		[Conditional("DEVELOPMENT_BUILD"),Conditional("UNITY_EDITOR")]
@@ -138,26 +140,33 @@ namespace MyDebug {
 		//指定場所に1行ずつ文字列データを書き込む
 		[Conditional("UNITY_EDITOR"),Conditional("DEVELOPMENT_BUILD")]
 		public static void OutputLogFile(string[] st){
+			SetText_DebugLog(st);
 		}
 		[Conditional("UNITY_EDITOR"),Conditional("DEVELOPMENT_BUILD")]
 		public static void OutputLogFile(string st){
+			SetText_DebugLog(new string[]{ st });
 		}
 
 		//1つのクラス、複数のクラス単位のログの出力管理
 		[Conditional("UNITY_EDITOR"),Conditional("DEVELOPMENT_BUILD")]
 		public static void White(this object t){	//(対応する場合は文字列対応だけ)Action
+			OutputDebagLog("white", t);
 		}
 		[Conditional("DEVELOPMENT_BUILD"),Conditional("UNITY_EDITOR")]
 		public static void Red(this object t){
+			OutputDebagLog("red", t);
 		}
 		[Conditional("UNITY_EDITOR"),Conditional("DEVELOPMENT_BUILD")]
 		public static void Green(this object t){
+			OutputDebagLog("green", t);
 		}
 		[Conditional("UNITY_EDITOR"),Conditional("DEVELOPMENT_BUILD")]
 		public static void Yellow(this object t){
+			OutputDebagLog("yellow", t);
 		}
 		[Conditional("UNITY_EDITOR"),Conditional("DEVELOPMENT_BUILD")]
 		public static void Blue(this object t){
+			OutputDebagLog("blue", t);
 		}
 	}
 }

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// A bubble on the board; IBubbleBoard names the type only.
+/// </summary>
+public class Bubble : MonoBehaviour {
+}

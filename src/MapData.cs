@@ -1,0 +1,5 @@
+/// <summary>
+/// A board's map; IBubbleBoard names the type only.
+/// </summary>
+public class MapData {
+}
