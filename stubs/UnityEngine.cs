@@ -121,6 +121,7 @@ namespace UnityEngine {
 			}
 		}
 		public Transform root { get { return parentField == null ? this : parentField.root; } }
+		public Transform Find(string n) { return children.FirstOrDefault(c => c.name == n); }
 		// World position; the stand-in keeps no rotation or scale in it.
 		public Vector3 position {
 			get { return parentField == null ? localPosition : parentField.position + localPosition; }
