@@ -10,8 +10,7 @@ namespace GoogleMobileAds.Api {
 		public static readonly AdSize SmartBanner = new AdSize(0, 0);
 		public static readonly AdSize MediumRectangle = new AdSize(300, 250);
 		public AdSize(int width, int height) { Width = width; Height = height; }
-		public int Width { get; }
-		public int Height { get; }
+		public readonly int Width, Height;
 	}
 
 	public class AdRequest {
@@ -53,13 +52,7 @@ namespace GoogleMobileAds.Api {
 
 	public class BannerView : Ad {
 		public static readonly List<BannerView> Instances = new List<BannerView>();
-		public BannerView(string adUnitId, AdSize adSize, AdPosition position) : base(adUnitId) {
-			Size = adSize;
-			Position = position;
-			Instances.Add(this);
-		}
-		public AdSize Size { get; }
-		public AdPosition Position { get; }
+		public BannerView(string adUnitId, AdSize adSize, AdPosition position) : base(adUnitId) { Instances.Add(this); }
 		public void Show() { Shown = Loaded && !Destroyed; }
 		public void Hide() { Shown = false; }
 	}
