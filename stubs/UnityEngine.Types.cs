@@ -135,8 +135,6 @@ namespace UnityEngine {
 		float clipTime;
 		int nextEvent;
 
-		public bool isPlaying { get { return current != null; } }
-		public bool IsPlaying(string name) { return current != null && clips.TryGetValue(name, out AnimationClip clip) && clip == current; }
 		public void AddClip(AnimationClip clip, string newName) { clips[newName] = clip; }
 		public bool Play(string animation) {
 			if (!clips.TryGetValue(animation, out AnimationClip clip)) {

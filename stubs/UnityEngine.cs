@@ -33,9 +33,6 @@ namespace UnityEngine {
 			GameObject go = target as GameObject ?? ((Component)target).gameObject;
 			go.transform.root.gameObject.kept = true;
 		}
-		public static T Instantiate<T>(T original, Transform parent) where T : Object {
-			return (T)Instantiate((Object)original, parent);
-		}
 		public static Object Instantiate(Object original, Transform parent) {
 			return Host.Instantiate((GameObject)original, parent);
 		}
