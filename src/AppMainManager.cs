@@ -30,6 +30,13 @@ public class AppMainManager : MonoBehaviour {
 		StartCoroutine(IE_SceneLoad(mSceneName, mWaitFlg ? mWaitTime : 0.0f));
 	}
 
+	// SaveScene goes on to the map by itself.
+	void OnLevelWasLoaded() {
+		if (Application.loadedLevelName == "SaveScene") {
+			SceneLoad("LevelSelect", true, true, 3.0f);
+		}
+	}
+
 	IEnumerator IE_SceneLoad(string mSceneName, float mWaitTime) {
 		if (0.0f < mWaitTime) {
 			yield return new WaitForSeconds(mWaitTime);

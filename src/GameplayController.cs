@@ -44,6 +44,7 @@ public class GameplayController : MonoBehaviour {
 		gameEnded = true;
 		if (GlobalData.gameMode == GlobalData.GameMode.OPEN_MAP_MODE){
 			highScore_Decision("HighScore_" + GlobalData.GetCurrentLevel());
+			PushhighScore();
 			Popup_Manager.Instance.PlayPopUp("Popup_WinMenu");
 		}else if (GlobalData.gameMode == GlobalData.GameMode.ENDLESS_MODE){
 			highScore_Decision("EndlessHighScore");

@@ -14,7 +14,7 @@ public class AdsTests {
 		Assert.Equal(new[] { false, false }, Banners());
 		Host.Run(0.2f);
 		Assert.Equal(new[] { true, false }, Banners());
-		foreach (var scene in new[] { ("SaveScene", false, true), ("LevelSelect", true, false), ("AdvScene", false, false), ("GameScene", true, false) }) {
+		foreach (var scene in new[] { ("LevelSelect", true, false), ("AdvScene", false, false), ("GameScene", true, false), ("SaveScene", false, true) }) {
 			Play.Scene(scene.Item1);
 			Host.Run(1f);
 			Assert.Equal(new[] { scene.Item2, scene.Item3 }, Banners());

@@ -77,16 +77,15 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void VictoryShowsTheWinPopupWithStarsAndTheGiftBoxAndNextQueuesTheNextLevel() {
+	public void VictoryShowsTheWinPopupWithStarsAndTheGiftBoxAndNextGoesOnToTheNextLevel() {
 		GameSceneController game = Play.Game(Mode.OPEN_MAP_MODE, 4);
 		GameplayController play = game.Inst_GameplayController;
-		PlayerPrefs.SetInt("HighScore_4", 1500);
-		play.CurrentScore = 900;
+		play.CurrentScore = 1500;
 		play.CurrenthigStar = 2;
 		game.GameEndButton_Debug();
 		Assert.True(play.gameEnded);
 		Host.Run(0.3f);
-		Assert.Equal(new[] { "4", "900", "1500" }, new[] { Play.Text("Level"), Play.Text("Score"), Play.Text("HiScore") });
+		Assert.Equal(new[] { "4", "1500", "1500" }, new[] { Play.Text("Level"), Play.Text("Score"), Play.Text("HiScore") });
 		Assert.Equal(-300f, GameObject.Find("Star1").transform.localPosition.x);
 		Host.Run(1f);
 		Assert.True(Play.Shown("Star1") && Play.Shown("Star2") && Play.Shown("Ad_GiftBox"));
@@ -109,10 +108,22 @@ public class GameTests {
 		win.Call_NextLevel();
 		Assert.False(BannerView.Instances[0].Shown);
 		Assert.Equal(5, LevelSelectController.QueuedLevel);
-		Play.Scene("SaveScene");
+		Host.Run(1.2f);
 		Assert.Equal("SaveScene", Application.loadedLevelName);
-		Play.Scene("LevelSelect");
+		Assert.True(BannerView.Instances[1].Shown);
+		Host.Run(2.5f);
+		Assert.Equal("LevelSelect", Application.loadedLevelName);
 		Assert.True(Play.One<Popup_Play>().PopupObj.activeSelf);
+		Assert.Equal(5, GlobalData.GetCurrentLevel());
+
+		LevelSelectController.QueuedLevel = 4;
+		AppMainManager.Instance.SceneLoad("GameScene", true);
+		Host.Run(0.2f);
+		GameSceneController.Instance.Inst_GameplayController.CurrentScore = 1000;
+		GameSceneController.Instance.GameEndButton_Debug();
+		Host.Run(0.3f);
+		Assert.Equal(new[] { "1000", "1500" }, new[] { Play.Text("Score"), Play.Text("HiScore") });
+		Assert.Equal(1500, PlayerPrefs.GetInt("HighScore_4"));
 	}
 
 	[Fact]
