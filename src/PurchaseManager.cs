@@ -66,5 +66,8 @@ public class PurchaseManager : MonoBehaviour {
 			Popup_Shop.Instance.Refresh_Item();
 			Popup_Shop.Instance.Refresh_RemoveAds();
 		}
+		if (MapItem_Manager.Instance) {
+			MapItem_Manager.Instance.ItemView_Bom();
+		}
 	}
 }

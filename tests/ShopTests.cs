@@ -60,6 +60,16 @@ public class ShopTests {
 	}
 
 	[Fact]
+	public void BombsBoughtOnTheMapShowInItsCount() {
+		OpenShop();
+		Play.Scene("LevelSelect");
+		Play.Popup("Popup_Shop");
+		Store.Billing.MarkPaid("bom_30");
+		Popup_Shop.Instance.Purchase_ItemBom("bom_30");
+		Assert.Equal((GlobalData.BomCount + 35).ToString(), Play.Text("Item_Bom"));
+	}
+
+	[Fact]
 	public void RestoreBringsBackTheAdRemovalOnly() {
 		Popup_Shop shop = OpenShop();
 		shop.Button_RestorePurchases();
