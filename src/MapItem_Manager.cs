@@ -27,7 +27,9 @@ public class MapItem_Manager : MonoBehaviour
 
 	void OnDestroy()
 	{
-		myInstance = null;
+		if (myInstance == this) {
+			myInstance = null;
+		}
 	}
 	public void ItemView_Bom()
 	{
