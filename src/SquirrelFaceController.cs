@@ -47,9 +47,8 @@ public class SquirrelFaceController : MonoBehaviour {
 		while(Vector3.Distance( this.transform.localPosition , destination ) >= 0.1f){
 			timeThrough += Time.deltaTime;
 
-			// t is elapsed seconds, clamped to 1 by Lerp, so the move takes about one second
-			// whatever the distance.
-			Vector3 target = Vector3.Lerp( initialPosition , destination , timeThrough );
+			// t is the share of the duration passed, clamped to 1 by Lerp.
+			Vector3 target = Vector3.Lerp( initialPosition , destination , timeThrough / speed );
 			this.transform.localPosition = target;
 			yield return null;
 		}
