@@ -202,9 +202,8 @@ public class AdsManager : MonoBehaviour {
 	// Admob
 	private void RequestInterstitial() {
 		string admobvunitid = this.Android_admob_Interstitial;
-		// The flag is set only after the first close, so the initial request has nothing to
-		// destroy.
-		if ( close_AdmobInterstitial ) { admob_interstitial.Destroy (); }
+		// The initial request has nothing to destroy; a later one destroys the old, closed or not.
+		if ( admob_interstitial != null ) { admob_interstitial.Destroy (); }
 		this.admob_interstitial = new GoogleMobileAds.Api.InterstitialAd ( admobvunitid );
 		this.admob_interstitial.OnAdLoaded					+= HandleInterstitialLoaded;
 		this.admob_interstitial.OnAdFailedToLoad			+= HandleInterstitialFailedToLoad;
@@ -279,7 +278,6 @@ public class AdsManager : MonoBehaviour {
 	}
 	// Admob
 	public void HandleInterstitialClosed ( object sender , EventArgs args ) {
-		// Marks that an old interstitial now exists, so the next request destroys it first.
 		close_AdmobInterstitial = true;
 		RequestInterstitial();
 	}
