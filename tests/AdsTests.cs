@@ -77,6 +77,7 @@ public class AdsTests {
 		Host.Pause(true);
 		Host.Pause(false);
 		Assert.Equal(2, InterstitialAd.Instances.Count);
+		Assert.True(InterstitialAd.Instances[0].Destroyed);
 
 		AdsManager.instance.Android_admob_Interstitial = "ca-app-pub-0000000000000000/0000000003";
 		AdsManager.instance.ctrlShowInters();

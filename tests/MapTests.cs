@@ -11,6 +11,10 @@ public class MapTests {
 		PlayerPrefs.SetInt("BomCount", 12);
 		Play.Scene("LevelSelect");
 		Assert.Equal("12", Play.Text("Item_Bom"));
+		MapItem_Manager older = Play.One<MapItem_Manager>();
+		MapItem_Manager newer = new GameObject().AddComponent<MapItem_Manager>();
+		Object.Destroy(older.gameObject);
+		Assert.Same(newer, MapItem_Manager.Instance);
 	}
 
 	[Fact]
@@ -18,6 +22,8 @@ public class MapTests {
 		Scenes.Boot();
 		Play.Scene("LevelSelect");
 		SquirrelFaceController squirrel = Play.One<SquirrelFaceController>();
+		Host.Run(0.9f);
+		Assert.Equal(70f, squirrel.transform.localPosition.x, 0.01f);
 		Host.Run(1.2f);
 		Assert.Equal(140f, squirrel.transform.localPosition.x);
 		Assert.Equal("End", squirrel.GetComponent<Animator>().playedState);
