@@ -46,7 +46,6 @@ public class AdsManager : MonoBehaviour {
 	
 	private GoogleMobileAds.Api.BannerView  [] admob_bannerView;
 	private GoogleMobileAds.Api.InterstitialAd admob_interstitial;
-	private bool close_AdmobInterstitial = false;
 	
 	//MovieObject
 	[SerializeField] //Adfurikun用ムービーリワード対応
@@ -278,7 +277,6 @@ public class AdsManager : MonoBehaviour {
 	}
 	// Admob
 	public void HandleInterstitialClosed ( object sender , EventArgs args ) {
-		close_AdmobInterstitial = true;
 		RequestInterstitial();
 	}
 	// Admob
