@@ -121,14 +121,12 @@ public class AdsViewSeting : MonoBehaviour {
 	
 	//Adアイコン2を大画面のAndroid端末には表示させないようにする
 	private void AdsIconDisplaySizeRatio(){
-		float mGGlDev , mWidth , mHeght , mRatio ;
-		// Height and width are swapped, so mWidth is the reduced height and mHeght the reduced
-		// width.
-		mGGlDev = GreatestCommonDivisor( Screen.height , Screen.width );
-		mWidth  = Screen.height / mGGlDev;
-		mHeght  = Screen.width / mGGlDev;
+		float mGcd , mHeight , mWidth , mRatio ;
+		mGcd = GreatestCommonDivisor( Screen.height , Screen.width );
+		mHeight = Screen.height / mGcd;
+		mWidth  = Screen.width / mGcd;
 		
-		mRatio = mWidth / mHeght;
+		mRatio = mHeight / mWidth;
 		// Flag is true for tall screens: 1920x1080 reduces to 16:9, ratio about 1.78, true;
 		// 1280x800 gives 1.6, false.
 		AdsIconDisplaySizeViewFlg = ( mRatio >= 1.64f )? true : false ;
