@@ -22,8 +22,7 @@ public class SquirrelFaceController : MonoBehaviour {
 	/// </summary>
 	IEnumerator Finish()
 	{
-		Animator finishAnimaator = GetComponent<Animator> ();
-		finishAnimaator.Play ("End");
+		GetComponent<Animator> ().Play ("End");
 		yield return new WaitForSeconds (5);
 		Destroy (gameObject);
 	}
@@ -39,7 +38,7 @@ public class SquirrelFaceController : MonoBehaviour {
 		StartCoroutine(this.tweenToLocal( destination , duration , manipulate , nextAction ));
 	}
 	
-	private IEnumerator tweenToLocal(Vector3 destination , float speed , Vector3 manipulate = new Vector3() , System.Collections.IEnumerator nextAction = null){
+	private IEnumerator tweenToLocal(Vector3 destination , float duration , Vector3 manipulate = new Vector3() , System.Collections.IEnumerator nextAction = null){
 
 		float timeThrough = 0f;
 		
@@ -48,8 +47,7 @@ public class SquirrelFaceController : MonoBehaviour {
 			timeThrough += Time.deltaTime;
 
 			// t is the share of the duration passed, clamped to 1 by Lerp.
-			Vector3 target = Vector3.Lerp( initialPosition , destination , timeThrough / speed );
-			this.transform.localPosition = target;
+			this.transform.localPosition = Vector3.Lerp( initialPosition , destination , timeThrough / duration );
 			yield return null;
 		}
 			
