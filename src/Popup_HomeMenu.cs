@@ -64,27 +64,27 @@ public class Popup_HomeMenu : Popup_Main {
 	{
 		AdsViewSeting.Instance.ShowIntersView = true;
 		
-		// intent is 0 Japanese, 1 English, 2 Traditional Chinese; other languages send 0 with an
+		// language is 0 Japanese, 1 English, 2 Traditional Chinese; other languages send 0 with an
 		// empty message.
-		int intent = 0;
-		string site_url = "";
+		int language = 0;
+		string Message = "";
 		switch(LocalizationSetting.Instance.SelectLanguage)
 		{
 		case enumLanguage.Japanese:
-			intent = 0;
-			site_url = "なにこの童話バブルゲーム！　めっちゃカワイイ！！";
+			language = 0;
+			Message = "なにこの童話バブルゲーム！　めっちゃカワイイ！！";
 			break;
 		case enumLanguage.English:
-			intent = 1;
-			site_url = "Cute Fairy bubble game! ";
+			language = 1;
+			Message = "Cute Fairy bubble game! ";
 			break;
 		case enumLanguage.ChineseTraditional:
-			intent = 2;
-			site_url ="可愛的童話泡沫遊戲！！";
+			language = 2;
+			Message ="可愛的童話泡沫遊戲！！";
 			break;
 		}
 		
-		SocialManager.Instance.call_SNS( intent , site_url);
+		SocialManager.Instance.call_SNS( language , Message);
 
 	}
 

@@ -16,31 +16,31 @@ public class Popup_SNS : Popup_Main
 
 	public void Call_SNS()
 	{
-		string site_url ="";
+		string Message ="";
 		int CurrentLevel = GlobalData.GetCurrentLevel ();
 
 		AudioManager.Instance._Play("SE_ButtonOK");
 
-		int intent = 0;
+		int language = 0;
 		switch(LocalizationSetting.Instance.SelectLanguage)
 		{
 		case enumLanguage.Japanese:
-			intent = 0;
-			site_url = "[バブルメア] ステージ" + CurrentLevel.ToString() + " をクリアしたよ！";
+			language = 0;
+			Message = "[バブルメア] ステージ" + CurrentLevel.ToString() + " をクリアしたよ！";
 			break;
 		case enumLanguage.English:
-			intent = 1;
-			site_url ="[BubbleMea] Stage" + CurrentLevel.ToString() +" conquer!! ";
+			language = 1;
+			Message ="[BubbleMea] Stage" + CurrentLevel.ToString() +" conquer!! ";
 			break;
 		case enumLanguage.ChineseTraditional:
-			intent = 2;
-			site_url ="[泡沫Mea] 階段" + CurrentLevel.ToString() +" 秘笈！";
+			language = 2;
+			Message ="[泡沫Mea] 階段" + CurrentLevel.ToString() +" 秘笈！";
 			break;
 		}
 		AdsViewSeting.Instance.ShowIntersView = true;
 		// Set just before sharing, so returning from the share app grants one bomb.
 		GetItemFlg = true;
-		SocialManager.Instance.call_SNS( intent , site_url);
+		SocialManager.Instance.call_SNS( language , Message);
 	}
 
 
