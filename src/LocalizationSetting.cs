@@ -83,7 +83,7 @@ public class LocalizationSetting : MonoBehaviour {
 		}else{
 			// A stored int outside the enum is kept as is and would pick a wrong or missing CSV
 			// column.
-			thisLanguage = (enumLanguage)System.Enum.ToObject(typeof(enumLanguage),PlayerPrefs.GetInt("SettingLanguage"));
+			thisLanguage = (enumLanguage)PlayerPrefs.GetInt("SettingLanguage");
 		}
 	}
 	//使う場合はアドバタイズメントのインスペクタをSelectLanguage書き換えて設定してください_20160921
