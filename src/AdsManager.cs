@@ -175,14 +175,12 @@ public class AdsManager : MonoBehaviour {
 
 	// Admob		
 	private void RequestBanner() {
-		int max = 0;
-		max = this.Android_admob_Banner.Length;
+		int max = this.Android_admob_Banner.Length;
 		this.admob_bannerView = new GoogleMobileAds.Api.BannerView[max];
 		// Array index must match the inspector order, since ctrlShowBanner addresses banners by
 		// position.
 		for ( int loop = 0; loop < max; loop++ ) {
 			//アドメッド特有の追加設定(サイズ)_20161006対応START
-			max = this.Android_admob_Banner.Length;
 			string admobvunitid = this.Android_admob_Banner[loop].adUnitId;
 			GoogleMobileAds.Api.AdSize			admobvsize		= GetAdSize( this.Android_admob_Banner[loop].Size );
 			//アドメッド特有の追加設定(サイズ)_20161006対応END

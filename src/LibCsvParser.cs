@@ -5,13 +5,11 @@ using UnityEngine;
 public class LibCsvParser : MonoBehaviour {
 
     public static string[,] CSVLoad(ref TextAsset csvtext) {
-        string[,] result = SplitCsvGrid (csvtext.text);
-        return result;
+        return SplitCsvGrid (csvtext.text);
     }
     
     public static string[,] CSVLoad(string csvtext) {
-        string[,] result = SplitCsvGrid (csvtext);
-        return result;
+        return SplitCsvGrid (csvtext);
     }
 
     /// <summary>

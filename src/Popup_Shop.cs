@@ -76,11 +76,9 @@ public class Popup_Shop : Popup_Main
 	// 広告削除
 	public void Purchase_RemoveAds()
 	{
-		string productID;
-		// Must match the store's remove_ads product ID.
-		productID = "remove_ads";
 		AdsViewSeting.Instance.ShowIntersView = true;
-		PurchaseManager.Instance.BuyProductID(productID);
+		// Must match the store's remove_ads product ID.
+		PurchaseManager.Instance.BuyProductID("remove_ads");
 	}
 	
 	public void Purchase_ItemBom(string mitem_ID)
