@@ -30,7 +30,7 @@ public class AdsManager : MonoBehaviour {
 	/// <summary>
 	/// PlayerPrefs key holding 1 when ads are wanted and any other value when they are not.
 	/// </summary>
-	private const string prsKayName = "AdsViewFlg";
+	private const string prefsKeyName = "AdsViewFlg";
 	
 	private static AdsManager  AdsManagerInstance	= null;
 
@@ -60,12 +60,12 @@ public class AdsManager : MonoBehaviour {
 		int flg = 1;
 
 		//Check Key
-		if(!PlayerPrefs.HasKey(prsKayName)) {
+		if(!PlayerPrefs.HasKey(prefsKeyName)) {
 		//Key New Set
-			PlayerPrefs.SetInt(prsKayName, flg);
+			PlayerPrefs.SetInt(prefsKeyName, flg);
 		}else{
 		//Key Load
-			flg = PlayerPrefs.GetInt(prsKayName);
+			flg = PlayerPrefs.GetInt(prefsKeyName);
 		}
 			
 		// Only the stored value 1 counts as on, so a corrupted value such as 2 turns ads off.
@@ -79,7 +79,7 @@ public class AdsManager : MonoBehaviour {
 	public void Set_AdsView(bool View){
 		int flg = (View)? 1 : 0;
 
-		PlayerPrefs.SetInt(prsKayName, flg);
+		PlayerPrefs.SetInt(prefsKeyName, flg);
 		AdsViewFlg = (flg == 1)? true : false;
 	}
 
