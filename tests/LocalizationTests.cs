@@ -22,9 +22,9 @@ public class LocalizationTests {
 	public void FirstStartTakesTheSystemLanguageAndOthersGetEnglish() {
 		Scenes.Boot(SystemLanguage.ChineseTraditional);
 		Assert.Equal(enumLanguage.ChineseTraditional, LocalizationSetting.Instance.SelectLanguage);
-		Assert.Equal(3, PlayerPrefs.GetInt("SettingLanguage"));
+		Assert.Equal((int)enumLanguage.ChineseTraditional, PlayerPrefs.GetInt("SettingLanguage"));
 		Scenes.Boot(SystemLanguage.French);
-		Assert.Equal(2, PlayerPrefs.GetInt("SettingLanguage"));
+		Assert.Equal((int)enumLanguage.English, PlayerPrefs.GetInt("SettingLanguage"));
 	}
 
 	[Fact]
@@ -34,7 +34,7 @@ public class LocalizationTests {
 		Assert.Same(Scenes.ButtonOn, GameObject.Find("Button_En").GetComponent<Image>().sprite);
 		Assert.Same(Scenes.ButtonOff, GameObject.Find("Button_JP").GetComponent<Image>().sprite);
 		buttons.languageChange_Jp();
-		Assert.Equal(1, PlayerPrefs.GetInt("SettingLanguage"));
+		Assert.Equal((int)enumLanguage.Japanese, PlayerPrefs.GetInt("SettingLanguage"));
 		Host.Run(0.4f);
 		Assert.True(buttons);
 		Host.Run(0.2f);
